@@ -1,0 +1,7 @@
+using UnityEngine;
+using FluffyUnderware.DevTools;
+using FluffyUnderware.Curvy.Utils;
+
+namespace FluffyUnderware.Curvy.Generator.Modules
+{
+}
