@@ -102,6 +102,7 @@ public class CharacterCall : MonoBehaviour {
         if (!Go)
         {
             Go = true;
+            StartFiring = true;
         }
         else
         {

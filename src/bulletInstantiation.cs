@@ -145,7 +145,7 @@ public class bulletInstantiation : MonoBehaviour {
 					if(hit.collider.gameObject.tag == "Destroyable")
 					{					
 						once=true;
-						hit.collider.gameObject.SendMessage ("Destruction");
+						hit.collider.gameObject.SendMessage ("SplitCar");
 					}
 
 					else if (hit.collider.gameObject.tag == "Pedestrians") {

@@ -18,11 +18,11 @@ public class pawattackhandler : MonoBehaviour {
 		}
 
 
-		// Pedestrians die only during a paw attack, through the Destruction handler on their
+		// Pedestrians die only during a paw attack, through PadestrianHandler.Death on their
 		// parent.
 		if(other.gameObject.tag == "Pedestrians" && MoveBehaviour.pawattacking && other.gameObject.transform.parent != null){
 			
-			other.gameObject.transform.parent.SendMessage("Destruction");
+			other.gameObject.transform.parent.SendMessage("Death");
 		
 		}
 

@@ -13,7 +13,7 @@ public class robotpunchattack : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// One contact has at most one effect: 100 damage to an Enemy, or Destruction on a Destroyable.
+	/// One contact has at most one effect: 100 damage to an Enemy, or SplitCar on a Destroyable.
 	/// </summary>
 	void OnCollisionEnter (Collision other) {
 
@@ -30,7 +30,7 @@ public class robotpunchattack : MonoBehaviour {
 		if(other.gameObject.tag=="Destroyable" && once==true)
 		{	
 		    
-			other.gameObject.SendMessage ("Destruction");
+			other.gameObject.SendMessage ("SplitCar");
 
 			once=false;
 		}
