@@ -91,6 +91,17 @@ public abstract class Scene : IDisposable {
         return gun;
     }
 
+    /// <summary>
+    /// Stands for the enemy's health script: adds up the ApplyDamage it is sent.
+    /// </summary>
+    protected class Target : MonoBehaviour {
+        public int damage;
+
+        void ApplyDamage(DamagePackage package) {
+            damage += package.Damage;
+        }
+    }
+
     protected static bool Playing(GameObject go, string state) {
         return go.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
     }
