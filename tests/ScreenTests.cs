@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -40,5 +42,40 @@ public class ScreenTests : Scene {
         Assert.Equal(2, StaticClass.characterIndex);
         Assert.True(screen.levelScreen.activeSelf);
         Assert.False(screen.characterPreview.activeSelf);
+    }
+
+    [Fact]
+    public void TheSelectScreenRefusesLowCashAndLockedCharactersAndShowsTheAdOnBack() {
+        PlayerPrefs.SetInt("CurrentCash", 400);
+        var screen = SelectScreen();
+        screen.gameObject.SetActive(true);
+
+        screen.OnBuy(1);
+        Assert.True(screen.lowCoins.activeSelf);
+        Assert.Equal(400, PlayerPrefs.GetInt("CurrentCash"));
+        Assert.Equal(0, PlayerPrefs.GetInt("CharactersUnlocked"));
+        Assert.True(screen.characterProperties[1].transform.GetChild(0).gameObject.activeSelf);
+
+        screen.OnButton("PreviousCharacter");
+        Assert.True(screen.characters[2].activeSelf);
+        Assert.False(screen.nextButton.activeSelf);
+
+        var console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try {
+            screen.OnButton("Back");
+            Assert.Contains("Interstitial", log.ToString());
+            Assert.True(screen.mainMenu.activeSelf);
+            Assert.False(screen.gameObject.activeSelf);
+
+            PlayerPrefs.SetInt("AdRemoval", 1);
+            screen.gameObject.SetActive(true);
+            log.GetStringBuilder().Clear();
+            screen.OnButton("Back");
+            Assert.DoesNotContain("Interstitial", log.ToString());
+        } finally {
+            Console.SetOut(console);
+        }
     }
 }
