@@ -39,10 +39,7 @@ namespace UnityEngine {
         /// </summary>
         public Material[] materials { get; set; } = { new Material(Shader.Find("Standard")) };
 
-        public Material material {
-            get => materials[0];
-            set => materials[0] = value;
-        }
+        public Material material => materials[0];
     }
 
     public class Material : Object {

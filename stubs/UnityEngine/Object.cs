@@ -125,7 +125,7 @@ namespace UnityEngine {
     public class Component : Object {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
         internal bool started;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
@@ -221,8 +221,6 @@ namespace UnityEngine {
                 value?.children.Add(this);
             }
         }
-
-        public int childCount => children.Count;
 
         public Transform GetChild(int index) => children[index];
 
