@@ -16,7 +16,7 @@ namespace UnityEngine {
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) {
             hitInfo = default;
             var dir = direction.normalized;
-            foreach (var c in Engine.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled)) {
+            foreach (var c in Engine.ActiveComponents().OfType<Collider>().Where(c => c.enabled)) {
                 float d = c.Entry(origin, dir);
                 if (d > 0 && d <= maxDistance && (hitInfo.collider == null || d < hitInfo.distance)) {
                     hitInfo = new RaycastHit { collider = c, point = origin + dir * d, distance = d };
