@@ -126,13 +126,14 @@ public class bulletInstantiation : MonoBehaviour {
 				if (hit.collider.gameObject.tag != "Player")
 				{
 					GameObject newbal=(GameObject)Instantiate(bullet[FireManagerScript.currentGun],spawner.transform.position, spawner.transform.rotation);
-					newbal.transform.LookAt(hit.point - spawner.transform.position);
+					newbal.transform.LookAt(hit.point);
 					newbal.GetComponent<Rigidbody>().velocity = (hit.point - spawner.transform.position).normalized * 400; //400
 					Destroy (newbal, 3);
 
 					// Enemy hits on this path also add 0.04 to the star bar.
 					if (hit.collider.gameObject.tag == "Enemy") {
 						once=true;
+						Invoke("ResetOnce",2f);
 						DamagePackage damage;
 						damage.Damage = 20;
 						damage.Owner = this.gameObject;
@@ -145,6 +146,7 @@ public class bulletInstantiation : MonoBehaviour {
 					if(hit.collider.gameObject.tag == "Destroyable")
 					{					
 						once=true;
+						Invoke("ResetOnce",2f);
 						hit.collider.gameObject.SendMessage ("SplitCar");
 					}
 

@@ -18,7 +18,7 @@ public class policCarScript : MonoBehaviour {
 
 		Player = GameObject.FindGameObjectWithTag ("Player");
 		// Child 0 keeps facing the player until it is detached on arrival.
-		transform.GetChild (0).LookAt (Player.transform.position);
+		if (!called) transform.GetChild (0).LookAt (Player.transform.position);
 
 
 		float distance = Vector3.Distance (Player.transform.position, transform.position);

@@ -151,6 +151,10 @@ public class CombatTests : Scene {
         gun.heli.SetActive(true);
         Engine.Frame(0.02f);
         Assert.Empty(GUI.Drawn);
+
+        Input.Press(KeyCode.F);
+        Engine.Run(3);
+        Assert.Equal(40, enemy.damage);
     }
 
     [Fact]
@@ -222,6 +226,7 @@ public class CombatTests : Scene {
         player.transform.position = new Vector3(0, 0, -20);
         Engine.Frame(0.02f);
         Assert.Equal(10 - 12 * 0.02f, car.transform.position.z, 4);
+        Assert.Equal(70, car.door.transform.eulerAngles.y, 3);
         Engine.Run(30);
         Assert.False(car.gameObject.activeSelf);
     }
