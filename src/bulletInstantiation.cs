@@ -59,9 +59,9 @@ public class bulletInstantiation : MonoBehaviour {
 				// units per second toward the hit point and is removed after 3 seconds.
 				if (hit.collider.gameObject.tag != "Player")
 				{
-					newBall=(GameObject)Instantiate(bullet[FireManagerScript.currentGun],spawner.transform.position, spawner.transform.rotation);						
-					newBall.GetComponent<Rigidbody>().velocity = (hit.point - spawner.transform.position).normalized * 400; //400
-					Destroy (newBall, 3);
+					newBullet=(GameObject)Instantiate(bullet[FireManagerScript.currentGun],spawner.transform.position, spawner.transform.rotation);						
+					newBullet.GetComponent<Rigidbody>().velocity = (hit.point - spawner.transform.position).normalized * 400; //400
+					Destroy (newBullet, 3);
 				}
 
 				if (hit.collider.gameObject.tag == "Enemy") {
@@ -75,7 +75,7 @@ public class bulletInstantiation : MonoBehaviour {
 						once=true;
 						DamagePackage damage;
 						damage.Damage = 20;
-						damage.Owner = newBall;
+						damage.Owner = newBullet;
 						hit.collider.gameObject.SendMessage ("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);	
 						Invoke("ResetOnce",2f);
 					}
@@ -125,10 +125,10 @@ public class bulletInstantiation : MonoBehaviour {
 				print ("Collider" + hit.collider.tag);
 				if (hit.collider.gameObject.tag != "Player")
 				{
-					GameObject newbal=(GameObject)Instantiate(bullet[FireManagerScript.currentGun],spawner.transform.position, spawner.transform.rotation);
-					newbal.transform.LookAt(hit.point);
-					newbal.GetComponent<Rigidbody>().velocity = (hit.point - spawner.transform.position).normalized * 400; //400
-					Destroy (newbal, 3);
+					GameObject newBullet=(GameObject)Instantiate(bullet[FireManagerScript.currentGun],spawner.transform.position, spawner.transform.rotation);
+					newBullet.transform.LookAt(hit.point);
+					newBullet.GetComponent<Rigidbody>().velocity = (hit.point - spawner.transform.position).normalized * 400; //400
+					Destroy (newBullet, 3);
 
 					// Enemy hits on this path also add 0.04 to the star bar.
 					if (hit.collider.gameObject.tag == "Enemy") {
@@ -221,7 +221,7 @@ public class bulletInstantiation : MonoBehaviour {
 		}
 	}
 
-	private GameObject newBall;
+	private GameObject newBullet;
 	/// <summary>
 	/// Sets the held state that the button path in Update reads.
 	/// </summary>
