@@ -22,7 +22,7 @@ public class CharacterCall : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        nextFire = 1;
+        FireRate = 1;
         agent = GetComponent<NavMeshAgent>();
         player = GameObject.FindGameObjectWithTag("Player");
         Go = false;
@@ -54,9 +54,9 @@ public class CharacterCall : MonoBehaviour {
                     GetComponent<Animator>().SetBool("GunFire", true);
                     Pistol.transform.GetChild(0).transform.LookAt(player.transform);
                     RaycastHit hit;
-                    if (Physics.Raycast(Pistol.transform.GetChild(0).transform.position, Pistol.transform.GetChild(0).transform.forward, out hit, 2500) && Time.time>FireRate)
+                    if (Physics.Raycast(Pistol.transform.GetChild(0).transform.position, Pistol.transform.GetChild(0).transform.forward, out hit, 2500) && Time.time>nextFire)
                     {
-                        FireRate = nextFire;
+                        nextFire = FireRate;
                         Debug.DrawRay(Pistol.transform.GetChild(0).transform.position, Pistol.transform.GetChild(0).transform.forward, Color.green, 2000);
                         if (hit.collider.CompareTag("Player"))
                         {
